@@ -48,4 +48,19 @@ namespace iPrintLite
         [LocalizableDescription("STR_PAPER_SIZE_TABLOID")]
         TABLOID = 7
     };
+
+    /// <summary>Print options chosen for a job</summary>
+    public class UIPrintOption
+    {
+        /// <summary>Number of copies</summary>
+        public int Copies { get; set; } = 1;
+        /// <summary>Paper size</summary>
+        public UIPrintPaperSize PaperSize { get; set; } = UIPrintPaperSize.A4;
+        /// <summary>Page orientation</summary>
+        public UIPrintPageOrientation PageOrientation { get; set; } = UIPrintPageOrientation.Portrait;
+        /// <summary>Print on both sides</summary>
+        public bool BothSidedPrint { get; set; }
+        /// <summary>Print in colour</summary>
+        public bool ColorPrint { get; set; }
+    }
 }
