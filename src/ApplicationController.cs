@@ -38,7 +38,7 @@ namespace iPrintLite
         private iPrintCommunicator _communicator;
         private PrintCommandType _commandType;
         /// <summary>
-        /// Options are fetched once per host and then reused for as long as this controller lives.
+        /// Options fetched successfully are reused per host for as long as this controller lives.
         /// </summary>
         private Dictionary<string, ServerPrintingOptions> mapServerPrintingOptions = new Dictionary<string, ServerPrintingOptions>();
         /// <summary>
@@ -463,8 +463,11 @@ namespace iPrintLite
                 serverPrintingOptions = new ServerPrintingOptions();
                 LastStatus = await _communicator.RESTGetPrintingOptions(hostAddressOrName, serverPrintingOptions);
                 Logger.Debug("GetPrintingOption() : Recieved printing options from server - {0}", hostAddressOrName);
-                mapServerPrintingOptions.Add(hostAddressOrName, serverPrintingOptions);
-                Logger.Debug("GetPrintingOption() : Added the printing options to cache (mapServerPrintingOptions).");
+                if (LastStatus.Result == iResult.SUCCESS)
+                {
+                    mapServerPrintingOptions.Add(hostAddressOrName, serverPrintingOptions);
+                    Logger.Debug("GetPrintingOption() : Added the printing options to cache (mapServerPrintingOptions).");
+                }
             }
 
             if (LastStatus.Result == iResult.SUCCESS)
@@ -551,7 +554,7 @@ namespace iPrintLite
                     LastStatus = await _communicator.PrintToPrinter(ippPrinter, ippPrintJob);
                     // Integer division by 1024 truncates: a Length of 2500 gives 2, and anything
                     // below 1024 gives 0.
-                    int jobSize = printDoc.DocumentSize.Length / 1024;
+                    int jobSize = (int)(printDoc.Length / 1024);
                     if (LastStatus.Result == iResult.SUCCESS)
                     {
                         Logger.Info("PrintJob() : Job submitted successfully to printer - {0} JobId: {1}", ippPrinter.PrinterUri, ippPrintJob.JobId);
