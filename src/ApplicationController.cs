@@ -84,8 +84,10 @@ namespace iPrintLite
                     App.Current.Shutdown();
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Logger.Error(ex, "Run() : Exception occured.");
+                App.Current.Shutdown();
             }
         }
 
@@ -279,8 +281,11 @@ namespace iPrintLite
             try
             {
                 Logger.Debug("GetLocalCachedPrinterList() : Loading locally cached printers list.");
-                RegistryKey registryKey = Registry.CurrentUser.CreateSubKey(sRegKeyPrintLiteRoot);
-                string[] arrPrinterUri = registryKey.GetValue(sRegNamePrinterList) as string[];
+                string[] arrPrinterUri;
+                using (RegistryKey registryKey = Registry.CurrentUser.CreateSubKey(sRegKeyPrintLiteRoot))
+                {
+                    arrPrinterUri = registryKey.GetValue(sRegNamePrinterList) as string[];
+                }
                 foreach (string printerUri in arrPrinterUri)
                 {
                     if (!string.IsNullOrEmpty(printerUri) && !string.IsNullOrWhiteSpace(printerUri))
@@ -322,8 +327,10 @@ namespace iPrintLite
                     }
                 }
                 string[] arrPrinterUri = listPrinterUri.ToArray();
-                RegistryKey registryKey = Registry.CurrentUser.CreateSubKey(sRegKeyPrintLiteRoot);
-                registryKey.SetValue(sRegNamePrinterList, arrPrinterUri);
+                using (RegistryKey registryKey = Registry.CurrentUser.CreateSubKey(sRegKeyPrintLiteRoot))
+                {
+                    registryKey.SetValue(sRegNamePrinterList, arrPrinterUri);
+                }
                 Logger.Info("SaveLocalPrinterListToCache() : Printer cache updated.");
             }
             catch (Exception ex)
@@ -343,8 +350,11 @@ namespace iPrintLite
             try
             {
                 Logger.Debug("GetCachedServerList() : Getting cached server list.");
-                RegistryKey registryKey = Registry.CurrentUser.CreateSubKey(sRegKeyPrintLiteRoot);
-                string[] arrServer = registryKey.GetValue(sRegNameServerList) as string[];
+                string[] arrServer;
+                using (RegistryKey registryKey = Registry.CurrentUser.CreateSubKey(sRegKeyPrintLiteRoot))
+                {
+                    arrServer = registryKey.GetValue(sRegNameServerList) as string[];
+                }
                 foreach (string server in arrServer)
                 {
                     if (!string.IsNullOrEmpty(server) && !string.IsNullOrWhiteSpace(server))
@@ -390,8 +400,10 @@ namespace iPrintLite
                     }
                 }
                 string[] arrServer = listServer.ToArray();
-                RegistryKey registryKey = Registry.CurrentUser.CreateSubKey(sRegKeyPrintLiteRoot);
-                registryKey.SetValue(sRegNameServerList, arrServer);
+                using (RegistryKey registryKey = Registry.CurrentUser.CreateSubKey(sRegKeyPrintLiteRoot))
+                {
+                    registryKey.SetValue(sRegNameServerList, arrServer);
+                }
                 Logger.Info("SaveServerListToCache() : Server cache updated.");
             }
             catch (Exception ex)
@@ -510,7 +522,7 @@ namespace iPrintLite
                 else
                 {
                     Logger.Error("PrintJob() : Invalid print document. Document: {0}", printDoc.DocumentName);
-                    LastStatus.SetStatus(iStatus.INVALID_DOCUMENT);
+                    LastStatus = new iReturnStatus() { Result = iResult.FAILURE, Status = iStatus.INVALID_DOCUMENT };
                 }
                 // Each document keeps its own outcome so the UI can show per-file results.
                 printDoc.PrintStatus = LastStatus;
@@ -575,7 +587,7 @@ namespace iPrintLite
                 else
                 {
                     Logger.Error("PrintJob() : Invalid print document. Document: {0}", printDoc?.DocumentName);
-                    LastStatus.SetStatus(iStatus.INVALID_DOCUMENT);
+                    LastStatus = new iReturnStatus() { Result = iResult.FAILURE, Status = iStatus.INVALID_DOCUMENT };
                 }
             }
             catch (UnauthorizedAccessException ex)
@@ -583,12 +595,12 @@ namespace iPrintLite
                 // Access denial maps to NO_PERMISSION. Every other exception maps to
                 // MULTIPLE_ERRORS.
                 Logger.Error(ex, "PrintJob() : UnauthorizedAccessException occured. Document: {0}", printDoc.DocumentName);
-                LastStatus.SetStatus(iStatus.NO_PERMISSION);
+                LastStatus = new iReturnStatus() { Result = iResult.FAILURE, Status = iStatus.NO_PERMISSION };
             }
             catch (Exception ex)
             {
                 Logger.Error(ex, "PrintJob() : Failed to print document. Document: {0}", printDoc.DocumentName);
-                LastStatus.SetStatus(iStatus.MULTIPLE_ERRORS);
+                LastStatus = new iReturnStatus() { Result = iResult.FAILURE, Status = iStatus.MULTIPLE_ERRORS };
             }
             return LastStatus;
         }

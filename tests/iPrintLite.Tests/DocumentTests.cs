@@ -4,6 +4,7 @@ using iPrint.Common.Print;
 using iPrintLite;
 using iPrintLite.Localization;
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -79,8 +80,10 @@ namespace iPrintLite.Tests
             int jobLines = Lines(jobs).Length;
             PrintDocument pdf = List("report.pdf", 3000);
             PrintDocument deleted = List("notes.txt", 10);
-            var viewModel = new MainConsoleWindowViewModel(_controller);
             File.Delete(deleted.FullPath);
+            // Before any printer has loaded, the missing document alone fails without being sent.
+            Assert.Equal(iStatus.MULTIPLE_ERRORS, (await _controller.PrintJob(null, new List<PrintDocument> { deleted }, null)).Status);
+            var viewModel = new MainConsoleWindowViewModel(_controller);
 
             var run = await Print(viewModel, "Office-Laser");
 
