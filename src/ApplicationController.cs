@@ -235,11 +235,11 @@ namespace iPrintLite
                         if (listCompatibleServer_InstalledPrinters.IndexOf(ippPrinter.ServerName) < 0)
                         {
                             LastStatus = await _communicator.RESTCheckServerMobileEnabled(ippPrinter.ServerName);
-                        if (LastStatus.Status == iStatus.SERVER_NO_MOBILE_ENABLED)
-                        {
-                            Logger.Debug("GetLocallInstalledPrinterList() : Server - {0} is not mobile enabled.", ippPrinter.ServerName);
-                            bCompatibleServer = false;
-                        }
+                            if (LastStatus.Status == iStatus.SERVER_NO_MOBILE_ENABLED)
+                            {
+                                Logger.Debug("GetLocallInstalledPrinterList() : Server - {0} is not mobile enabled.", ippPrinter.ServerName);
+                                bCompatibleServer = false;
+                            }
                         }
                         if (bCompatibleServer)
                         {
@@ -269,15 +269,7 @@ namespace iPrintLite
         /// </summary>
         internal List<IPPPrinter> GetLocalCachedPrinterList()
         {
-            List<IPPPrinter> printerList = null;
-            if (printerList != null)
-            {
-                printerList.Clear();
-            }
-            if (printerList == null)
-            {
-                printerList = new List<IPPPrinter>();
-            }
+            List<IPPPrinter> printerList = new List<IPPPrinter>();
             try
             {
                 Logger.Debug("GetLocalCachedPrinterList() : Loading locally cached printers list.");
@@ -315,9 +307,8 @@ namespace iPrintLite
                 short count = 0;
                 foreach (var item in printerItems)
                 {
-                    if (item is UIPrinter)
+                    if (item is UIPrinter printer)
                     {
-                        UIPrinter printer = (item as UIPrinter);
                         if (printer.BeingUsed && count < MAX_COUNT_CACHED_PRINTER)
                         {
                             listPrinterUri.Add(printer.PrinterUri);
@@ -418,20 +409,12 @@ namespace iPrintLite
         /// </summary>
         internal async Task<List<IPPPrinter>> GetPrinterListFromServer(string serverAddress)
         {
-            List<IPPPrinter> printerList = null;
             if (string.IsNullOrEmpty(serverAddress))
             {
                 Logger.Error("GetPrinterListFromServer() : Server address null or empty");
                 return null;
             }
-            if (printerList != null)
-            {
-                printerList.Clear();
-            }
-            if (printerList == null)
-            {
-                printerList = new List<IPPPrinter>();
-            }
+            List<IPPPrinter> printerList = new List<IPPPrinter>();
 
             Logger.Debug("GetPrinterListFromServer() : Getting printer list for server - {0}", serverAddress);
 
