@@ -42,8 +42,8 @@ namespace iPrintLite
             // collection during an await breaks the enumeration.
             foreach (var item in printerItems)
             {
-                if (item is UIPrinter)
-                    await (item as UIPrinter).RefreshStatusAsync();
+                if (item is UIPrinter printer)
+                    await printer.RefreshStatusAsync();
             }
             iPrint.Common.Logging.Logger.Debug("RefreshAllPrinters() : Refreshed all printers.");
             return true;
@@ -60,12 +60,11 @@ namespace iPrintLite
             UIPrinter answer = null;
             foreach (var item in printerItems)
             {
-                if (item is UIPrinter)
+                if (item is UIPrinter uiPrinter)
                 {
-                    UIPrinter uiPrinter = item as UIPrinter;
                     // The first printer whose PrinterUri equals the IPP printer's wins; a null
                     // ippPrinter throws here.
-                    if (uiPrinter != null && uiPrinter.PrinterUri == ippPrinter.PrinterUri)
+                    if (uiPrinter.PrinterUri == ippPrinter.PrinterUri)
                     {
                         answer = uiPrinter;
                         break;

@@ -32,9 +32,9 @@ namespace iPrintLite
         public override void ProgressUpdate<T>(T data)
         {
             ProgressData progressData = data as ProgressData;
-            if (progressData != null && progressData.data is PrintDocument)
+            if (progressData != null && progressData.data is PrintDocument printDocument)
             {
-                _documents.Add(progressData.data as PrintDocument);
+                _documents.Add(printDocument);
             }
             if (progressData != null && progressData.completed)
             {

@@ -58,9 +58,9 @@ namespace iPrintLite.Common
         /// </summary>
         public virtual void ProgressUpdate<T>(T data)
         {
-            if (data is string)
+            if (data is string message)
             {
-                Message = data as string;
+                Message = message;
                 return;
             }
             ProgressData progressData = data as ProgressData;
