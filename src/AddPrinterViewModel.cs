@@ -126,16 +126,16 @@ namespace iPrintLite
         /// </summary>
         private void Filter(object sender, FilterEventArgs e)
         {
-            UIPrinter pinter = e.Item as UIPrinter;
-            if (pinter == null)
+            UIPrinter printer = e.Item as UIPrinter;
+            if (printer == null)
             {
                 e.Accepted = false;
             }
             else
             {
-                if ((pinter.PrinterName != null && pinter.PrinterName.ToLower().Contains(SearchFilter.ToLower()))
-                       || (pinter.Description != null && pinter.Description.ToLower().Contains(SearchFilter.ToLower()))
-                       || (pinter.Location != null && pinter.Location.ToLower().Contains(SearchFilter.ToLower())))
+                if ((printer.PrinterName != null && printer.PrinterName.ToLower().Contains(SearchFilter.ToLower()))
+                       || (printer.Description != null && printer.Description.ToLower().Contains(SearchFilter.ToLower()))
+                       || (printer.Location != null && printer.Location.ToLower().Contains(SearchFilter.ToLower())))
                 {
                     e.Accepted = true;
                 }
@@ -167,7 +167,7 @@ namespace iPrintLite
             }
 
             // Only a successful fetch promotes the server to the top of the recent list.
-            if ((LastStatus.Status == iStatus.OK))
+            if (LastStatus.Status == iStatus.OK)
             {
                 int index = 0;
                 int oldServerIndex = -1;
